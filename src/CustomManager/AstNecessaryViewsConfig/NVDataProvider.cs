@@ -1,0 +1,201 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ASDataObjects.AstorDetails;
+using ASRepository;
+using DSCODBCCOMLib;
+
+namespace Autodesk.RenreDex.AstNecessaryViewsConfig
+{
+    internal class NVDataProvider : IDisposable
+    {
+        // ── data access ──
+        public IEnumerable<NecessaryViewsConfiguration> NVData => m_currentData.Entries;
+
+        // ── ctor ──
+        public NVDataProvider()
+        {
+            m_editAll = false;
+            m_data = new Dictionary<string, DataContainer>();
+            m_currentData = new DataContainer
+            {
+                Entries = new List<NecessaryViewsConfiguration>(),
+                EntriesToAdd = new List<NecessaryViewsConfiguration>()
+            };
+        }
+
+        // ── database switching ──
+        public void SetDataSource(eDatabase source, IAddIn? addin = null)
+        {
+            try
+            {
+                switch (source)
+                {
+                    case eDatabase.USER:
+                        if (!m_data.ContainsKey("User"))
+                        {
+                            var c = new DataContainer();
+                            c.Repo = RepositoryFactory.GetRepository<NecessaryViewsConfiguration>(eDatabase.USER, -1);
+                            c.Entries = c.Repo
+                                .Select(new SelectAll<NecessaryViewsConfiguration>())
+                                .OrderBy(x => x.Key).ToList();
+                            c.EntriesToAdd = new List<NecessaryViewsConfiguration>();
+                            m_data["User"] = c;
+                        }
+                        m_currentData = m_data["User"];
+                        break;
+
+                    case eDatabase.ADVANCE:
+                        if (m_editAll)
+                        {
+                            if (!m_data.ContainsKey("Advance"))
+                            {
+                                var c = new DataContainer();
+                                c.Repo = RepositoryFactory.GetRepository<NecessaryViewsConfiguration>(eDatabase.ADVANCE, -1);
+                                c.Entries = c.Repo
+                                    .Select(new SelectAll<NecessaryViewsConfiguration>())
+                                    .OrderBy(x => x.Key).ToList();
+                                c.EntriesToAdd = new List<NecessaryViewsConfiguration>();
+                                m_data["Advance"] = c;
+                            }
+                        }
+                        else
+                        {
+                            if (!m_data.ContainsKey("Advance"))
+                            {
+                                using var repo = RepositoryFactory.GetRepository<NecessaryViewsConfiguration>(eDatabase.ADVANCE, -1);
+                                var c = new DataContainer();
+                                c.Repo = null;
+                                c.Entries = repo.Select(new SelectAll<NecessaryViewsConfiguration>())
+                                    .OrderBy(x => x.Key).ToList();
+                                c.EntriesToAdd = new List<NecessaryViewsConfiguration>();
+                                m_data["Advance"] = c;
+                            }
+                        }
+                        m_currentData = m_data["Advance"];
+                        break;
+
+                    case eDatabase.DSTV_CFG:
+                        DatabaseFactory.CreateDatabase();
+                        addin!.registerDatabase();
+                        string dbName = addin.GetName();
+
+                        if (m_editAll)
+                        {
+                            if (!m_data.ContainsKey(dbName))
+                            {
+                                var c = new DataContainer();
+                                var dic = new Dictionary<string, string>();
+                                dic[RepositoryContextParameters.AS_CONTEXT_PROJECT_IDX] = dbName;
+                                dic[RepositoryContextParameters.AS_CONTEXT_DB] = eDatabase.DSTV_CFG.ToString();
+
+                                c.Repo = RepositoryFactory.GetRepository<NecessaryViewsConfiguration>(dic);
+                                c.Entries = c.Repo
+                                    .Select(new SelectAll<NecessaryViewsConfiguration>())
+                                    .OrderBy(x => x.Key).ToList();
+                                c.EntriesToAdd = new List<NecessaryViewsConfiguration>();
+                                m_data[dbName] = c;
+                            }
+                        }
+                        else
+                        {
+                            if (!m_data.ContainsKey(dbName))
+                            {
+                                using var repo = RepositoryFactory.GetRepository<NecessaryViewsConfiguration>(eDatabase.DSTV_CFG, -1);
+                                var c = new DataContainer();
+                                c.Repo = null;
+                                c.Entries = repo.Select(new SelectAll<NecessaryViewsConfiguration>()).OrderBy(x => x.Key).ToList();
+                                c.EntriesToAdd = new List<NecessaryViewsConfiguration>();
+                                m_data[dbName] = c;
+                            }
+                        }
+                        m_currentData = m_data[dbName];
+                        break;
+                }
+            }
+            catch (Exception)
+            {
+                m_currentData = new DataContainer
+                {
+                    Entries = new List<NecessaryViewsConfiguration>(),
+                    EntriesToAdd = new List<NecessaryViewsConfiguration>()
+                };
+            }
+        }
+
+        // ── CRUD ──
+        public void AddNecessaryView(NecessaryViewsConfiguration view)
+        {
+            if (m_currentData.Entries.Count > 0)
+                view.Key = m_currentData.Entries.Max(x => x.Key) + 1;
+            m_currentData.Entries.Add(view);
+            m_currentData.EntriesToAdd.Add(view);
+        }
+
+        public void RemoveNecessaryView(int key)
+        {
+            RemoveNecessaryView(m_currentData.Entries.FirstOrDefault(x => x.Key == key));
+        }
+
+        public void RemoveNecessaryView(NecessaryViewsConfiguration? entityToRemove)
+        {
+            if (entityToRemove == null) return;
+
+            if (m_currentData.Repo != null)
+            {
+                var dBEntity = m_currentData.Repo.Select(new SelectFirstOrDefaultCriteria<NecessaryViewsConfiguration>(x => x.Key == entityToRemove.Key));
+                if (dBEntity != null)
+                    m_currentData.Repo.Remove(dBEntity);
+            }
+
+            var entity = m_currentData.Entries.FirstOrDefault(x => x.Key == entityToRemove.Key);
+            if (entity != null)
+                m_currentData.Entries.Remove(entity);
+
+            if (m_currentData.EntriesToAdd.FirstOrDefault(x => x.Key == entityToRemove.Key) != null)
+                m_currentData.EntriesToAdd.Remove(entity);
+        }
+
+        // ── edit-all flag ──
+        public void SetEditAll(bool editAll) { m_editAll = editAll; }
+        public bool getEditAll() { return m_editAll; }
+
+        // ── save ──
+        public void SaveToTb()
+        {
+            foreach (var container in m_data)
+            {
+                if (container.Value.Repo != null)
+                {
+                    container.Value.Repo.AddRange(container.Value.EntriesToAdd);
+                    container.Value.EntriesToAdd.Clear();
+                    container.Value.Repo.SaveChanges();
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            foreach (var container in m_data)
+            {
+                if (container.Value.Repo != null)
+                {
+                    container.Value.Repo.Dispose();
+                    container.Value.Repo = null;
+                }
+            }
+        }
+
+        // ── fields ──
+        bool m_editAll;
+        Dictionary<string, DataContainer> m_data;
+        DataContainer m_currentData;
+
+        class DataContainer
+        {
+            public IRepository<NecessaryViewsConfiguration>? Repo = null;
+            public List<NecessaryViewsConfiguration> Entries;
+            public List<NecessaryViewsConfiguration> EntriesToAdd;
+        }
+    }
+}
