@@ -11,11 +11,6 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
 {
     public partial class NecessaryViewsDlg : Form
     {
-        public NecessaryViewsDlg()
-        {
-            InitializeComponent();
-        }
-
         private void InitDlg()
         {
             InitCBViewType();
@@ -23,6 +18,17 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
             IniCBDetObjQualifierSet();
             textBoxFilter.Text = "";
             UpdateDataGridView();
+        }
+
+        private void UpdateDataGridView()
+        {
+            DataTable aTable = this.tableDataSet.Tables["Table"];
+            aTable.Clear();
+            foreach (DataGridViewRow row in this.dataGridView1.Rows)
+            {
+                aTable.Rows.Add(row.Cells[0].Value, row.Cells[1].Value, row.Cells[3].Value, row.Cells[5].Value);
+            }
+            ApplyFilter();
         }
 
         void InitCBViewType()

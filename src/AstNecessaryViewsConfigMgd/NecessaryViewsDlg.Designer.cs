@@ -42,6 +42,14 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
             this.btnHelp = new System.Windows.Forms.Button();
             this.ctxMenuTree = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.setCurrentToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.cbViewType = new System.Windows.Forms.ComboBox();
+            this.cbBeamType = new System.Windows.Forms.ComboBox();
+            this.cbDetObjQualifierSet = new System.Windows.Forms.ComboBox();
+            this.textBoxFilter = new System.Windows.Forms.TextBox();
+            this.btnApplyFilter = new System.Windows.Forms.Button();
+            this.btnClearFilter = new System.Windows.Forms.Button();
+            this.tableDataSet = new System.Data.DataSet();
+            this.dataTable1 = new System.Data.DataTable();
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).BeginInit();
             this.splitContainer1.Panel1.SuspendLayout();
             this.splitContainer1.Panel2.SuspendLayout();
@@ -86,6 +94,12 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
             // 
             // splitContainer1.Panel2
             // 
+            this.splitContainer1.Panel2.Controls.Add(this.cbViewType);
+            this.splitContainer1.Panel2.Controls.Add(this.cbBeamType);
+            this.splitContainer1.Panel2.Controls.Add(this.cbDetObjQualifierSet);
+            this.splitContainer1.Panel2.Controls.Add(this.textBoxFilter);
+            this.splitContainer1.Panel2.Controls.Add(this.btnApplyFilter);
+            this.splitContainer1.Panel2.Controls.Add(this.btnClearFilter);
             this.splitContainer1.Panel2.Controls.Add(this.dataGridView1);
             this.splitContainer1.Panel2.Controls.Add(this.listView1);
             // 
@@ -266,6 +280,72 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
             resources.ApplyResources(this.setCurrentToolStripMenuItem, "setCurrentToolStripMenuItem");
             this.setCurrentToolStripMenuItem.Click += new System.EventHandler(this.setCurrentToolStripMenuItem_Click);
             // 
+            // cbViewType
+            // 
+            this.cbViewType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            resources.ApplyResources(this.cbViewType, "cbViewType");
+            this.cbViewType.Name = "cbViewType";
+            this.cbViewType.SelectedValueChanged += new System.EventHandler(this.cbViewType_SelectedValueChanged);
+            // 
+            // cbBeamType
+            // 
+            this.cbBeamType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            resources.ApplyResources(this.cbBeamType, "cbBeamType");
+            this.cbBeamType.Name = "cbBeamType";
+            this.cbBeamType.SelectedValueChanged += new System.EventHandler(this.cbBeamType_SelectedValueChanged);
+            // 
+            // cbDetObjQualifierSet
+            // 
+            this.cbDetObjQualifierSet.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            resources.ApplyResources(this.cbDetObjQualifierSet, "cbDetObjQualifierSet");
+            this.cbDetObjQualifierSet.Name = "cbDetObjQualifierSet";
+            this.cbDetObjQualifierSet.SelectedValueChanged += new System.EventHandler(this.cbDetObjQualifierSet_SelectedValueChanged);
+            // 
+            // textBoxFilter
+            // 
+            resources.ApplyResources(this.textBoxFilter, "textBoxFilter");
+            this.textBoxFilter.Name = "textBoxFilter";
+            this.textBoxFilter.KeyUp += new System.Windows.Forms.KeyEventHandler(this.textBoxFilter_KeyUp);
+            // 
+            // btnApplyFilter
+            // 
+            resources.ApplyResources(this.btnApplyFilter, "btnApplyFilter");
+            this.btnApplyFilter.Name = "btnApplyFilter";
+            this.btnApplyFilter.UseVisualStyleBackColor = true;
+            this.btnApplyFilter.Click += new System.EventHandler(this.btnApplyFilter_Click);
+            // 
+            // btnClearFilter
+            // 
+            resources.ApplyResources(this.btnClearFilter, "btnClearFilter");
+            this.btnClearFilter.Name = "btnClearFilter";
+            this.btnClearFilter.UseVisualStyleBackColor = true;
+            this.btnClearFilter.Click += new System.EventHandler(this.btnClearFilter_Click);
+            // 
+            // tableDataSet
+            // 
+            this.tableDataSet.DataSetName = "tableDataSet";
+            this.tableDataSet.Tables.AddRange(new System.Data.DataTable[] {
+            this.dataTable1});
+            // 
+            // dataTable1
+            // 
+            this.dataTable1.Columns.AddRange(new System.Data.DataColumn[] {
+            new System.Data.DataColumn("Key", typeof(int)),
+            new System.Data.DataColumn("TypeName"),
+            new System.Data.DataColumn("BeamTypeName"),
+            new System.Data.DataColumn("ObjQualifierName"),
+            new System.Data.DataColumn("AlphaCode"),
+            new System.Data.DataColumn("GroupKey"),
+            new System.Data.DataColumn("AmbiguousName"),
+            new System.Data.DataColumn("MinLength"),
+            new System.Data.DataColumn("MaxLength"),
+            new System.Data.DataColumn("WebSide"),
+            new System.Data.DataColumn("IncFrom"),
+            new System.Data.DataColumn("IncTo"),
+            new System.Data.DataColumn("UsageChoice"),
+            new System.Data.DataColumn("AssSteps")});
+            this.dataTable1.TableName = "Table";
+            // 
             // NecessaryViewsDlg
             // 
             resources.ApplyResources(this, "$this");
@@ -325,5 +405,13 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
         private System.Windows.Forms.ImageList treeStateImageList;
         private System.Windows.Forms.ContextMenuStrip ctxMenuTree;
         private System.Windows.Forms.ToolStripMenuItem setCurrentToolStripMenuItem;
+        private System.Windows.Forms.ComboBox cbViewType;
+        private System.Windows.Forms.ComboBox cbBeamType;
+        private System.Windows.Forms.ComboBox cbDetObjQualifierSet;
+        private System.Windows.Forms.TextBox textBoxFilter;
+        private System.Windows.Forms.Button btnApplyFilter;
+        private System.Windows.Forms.Button btnClearFilter;
+        private System.Data.DataSet tableDataSet;
+        private System.Data.DataTable dataTable1;
     }
 }
