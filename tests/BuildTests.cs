@@ -9,7 +9,6 @@ namespace AstNecessaryViewsConfig.Tests
         [Fact]
         public void TreeShowsAdvanceUserAndBothAddIns()
         {
-            DialogHost.Settings.Reset();
             DialogHost host = new DialogHost();
             string[] sources = null;
             host.Run(h => sources = h.Tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());

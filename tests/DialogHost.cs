@@ -21,6 +21,7 @@ namespace AstNecessaryViewsConfig.Tests
 
         public DialogHost(string ownerKey = "USR")
         {
+            Settings.Reset();
             Directory.CreateDirectory(Data);
             foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data")))
             {
@@ -89,6 +90,7 @@ namespace AstNecessaryViewsConfig.Tests
         public DataGridView Grid => Get<DataGridView>("dataGridView1");
         public TreeNode Node(string name) => Tree.Nodes[0].Nodes[name];
         public void Select(string name) => Tree.SelectedNode = Node(name);
+        public void Raise(object target, string onEvent, EventArgs e) => target.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(target, new object[] { e });
         public void Click(string button) => Get<Button>(button).PerformClick();
         public void Tool(string button) => Get<ToolStripButton>(button).PerformClick();
 
