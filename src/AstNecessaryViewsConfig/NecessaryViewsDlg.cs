@@ -81,7 +81,7 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
                 List<string> aTextFilterList = new List<string>() { };
                 foreach (var item in strFields)
                 {
-                    string strFilter = item + " Like ''" + textBoxFilter.Text + "''";
+                    string strFilter = item + " Like '" + textBoxFilter.Text + "'";
                     aTextFilterList.Add(strFilter);
                 }
                 string strSearch = String.Join(" OR ", aTextFilterList);
@@ -91,6 +91,12 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
             string strFilters = String.Join(" AND ", aFilterList);
             aView.RowFilter = strFilters;
 
+            List<int> aKeys = aView.Cast<DataRowView>().Select(x => (int)x["Key"]).ToList();
+            foreach (DataGridViewRow row in dataGridView1.Rows)
+            {
+                row.Visible = aKeys.Contains((int)row.Cells[0].Value);
+            }
+
             dataGridView1.Enabled = true;
         }
 
@@ -98,7 +104,7 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
         {
             if (strText != AST_BASE_TEXT.strTEXT_ALL)
             {
-                String strFilter = String.Format("{0}=''{1}''", strFieldName, strText);
+                String strFilter = String.Format("{0}='{1}'", strFieldName, strText);
                 AddItemToStringFilterList(strFilter, aList);
             }
         }

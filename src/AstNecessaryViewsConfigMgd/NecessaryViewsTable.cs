@@ -223,6 +223,7 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
                 }
             }
             
+            UpdateDataGridView();
             enableToolStripBtns();
         }
 
@@ -378,6 +379,7 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
             {
                 initializeAdapter(this.treeView1.SelectedNode);
                 FillGridView(selectedNode);
+                InitDlg();
                 this.dataGridView1.Show();
             }
             else
