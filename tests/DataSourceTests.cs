@@ -40,6 +40,7 @@ namespace AstNecessaryViewsConfig.Tests
                 Assert.Equal(4, h.Get<ImageList>("treeImageList").Images.Count);
                 ListView list = h.Get<ListView>("listView1");
                 Assert.True(list.Visible);
+                Assert.Same(h.Get<ImageList>("treeImageList"), list.SmallImageList);
                 Assert.Equal(new[] { "Advance", "User", "Germany", "USA" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
                 list.Items[2].Selected = true;
                 h.Raise(list, "OnDoubleClick", System.EventArgs.Empty);

@@ -182,6 +182,7 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
             // 
             resources.ApplyResources(this.listView1, "listView1");
             this.listView1.Name = "listView1";
+            this.listView1.SmallImageList = this.treeImageList;
             this.listView1.UseCompatibleStateImageBehavior = false;
             this.listView1.DoubleClick += new System.EventHandler(this.listView1_DoubleClick);
             // 
