@@ -56,6 +56,7 @@ namespace AstNecessaryViewsConfig.Tests
         public string Run(Action<DialogHost> steps)
         {
             Exception failure = null;
+            bool shown = false;
             TextWriter stdout = Console.Out;
             StringWriter output = new StringWriter();
             Console.SetOut(output);
@@ -68,6 +69,7 @@ namespace AstNecessaryViewsConfig.Tests
                     if (Dlg == null || !Dlg.Visible)
                         return;
                     timer.Stop();
+                    shown = true;
                     try { steps(this); } catch (Exception ex) { failure = ex; }
                     if (Dlg.Visible) Dlg.Close();
                 };
@@ -79,6 +81,7 @@ namespace AstNecessaryViewsConfig.Tests
             thread.Start();
             thread.Join();
             Console.SetOut(stdout);
+            Assert.True(shown, "the dialog did not show");
             if (failure != null)
                 throw new Exception("in the dialog", failure);
             return output.ToString();
