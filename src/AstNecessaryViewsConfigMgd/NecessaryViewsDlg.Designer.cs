@@ -94,6 +94,7 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
             // 
             // splitContainer1.Panel2
             // 
+            resources.ApplyResources(this.splitContainer1.Panel2, "splitContainer1.Panel2");
             this.splitContainer1.Panel2.Controls.Add(this.cbViewType);
             this.splitContainer1.Panel2.Controls.Add(this.cbBeamType);
             this.splitContainer1.Panel2.Controls.Add(this.cbDetObjQualifierSet);
