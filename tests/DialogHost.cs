@@ -88,7 +88,6 @@ namespace AstNecessaryViewsConfig.Tests
         }
 
         public T Get<T>(string name) => (T)typeof(NecessaryViewsDlg).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Dlg);
-        public void Call(string method, params object[] args) => typeof(NecessaryViewsDlg).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Dlg, args);
         public TreeView Tree => Get<TreeView>("treeView1");
         public DataGridView Grid => Get<DataGridView>("dataGridView1");
         public TreeNode Node(string name) => Tree.Nodes[0].Nodes[name];
