@@ -13,7 +13,7 @@ namespace AstNecessaryViewsConfig.Tests
             h.Grid.Rows[row].Selected = true;
         }
 
-        static void Choose(DialogHost h, int row, int col, string item)
+        internal static void Choose(DialogHost h, int row, int col, string item)
         {
             h.Grid.CurrentCell = h.Grid.Rows[row].Cells[col];
             h.Grid.BeginEdit(true);

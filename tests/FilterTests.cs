@@ -49,6 +49,11 @@ namespace AstNecessaryViewsConfig.Tests
                 h.Grid.Rows[1].Selected = true;
                 h.Tool("newStripButton");
                 Assert.Equal("2|3", h.Column(0));
+                EditTests.Choose(h, 2, 1, "Side view");
+                Choose(h, "cbViewType", "Side view");
+                Assert.Equal("3", h.Column(0));
+                Choose(h, "cbViewType", "Top view");
+                Assert.Equal("2", h.Column(0));
                 h.Select("Germany");
                 Assert.Equal("All", h.Get<ComboBox>("cbViewType").Text);
                 Assert.Equal(new[] { "All", "Germany sets", "User" }, h.Get<ComboBox>("cbDetObjQualifierSet").Items.Cast<string>());

@@ -22,12 +22,6 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
 
         private void UpdateDataGridView()
         {
-            DataTable aTable = this.tableDataSet.Tables["Table"];
-            aTable.Clear();
-            foreach (DataGridViewRow row in this.dataGridView1.Rows)
-            {
-                aTable.Rows.Add(row.Cells[0].Value, row.Cells[1].Value, row.Cells[3].Value, row.Cells[5].Value);
-            }
             ApplyFilter();
         }
 
@@ -63,6 +57,13 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
         private void ApplyFilter()
         {
             dataGridView1.Enabled = false;
+
+            DataTable aTable = this.tableDataSet.Tables["Table"];
+            aTable.Clear();
+            foreach (DataGridViewRow row in this.dataGridView1.Rows)
+            {
+                aTable.Rows.Add(row.Cells[0].Value, row.Cells[1].Value, row.Cells[3].Value, row.Cells[5].Value);
+            }
 
             DataViewManager dataViewManager = new DataViewManager(this.tableDataSet);
             DataView aView = dataViewManager.CreateDataView(this.tableDataSet.Tables["Table"]);
