@@ -1,3 +1,4 @@
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -19,6 +20,28 @@ namespace AstNecessaryViewsConfig.Tests
                 Assert.Equal("All", sets.Text);
                 Choose(h, "cbDetObjQualifierSet", "Standard parts");
                 Assert.Equal("1|3", h.Column(0));
+            });
+        }
+
+        [Fact]
+        public void QuotesBracketsAndStarsInTheFilterAreText()
+        {
+            DialogHost host = new DialogHost();
+            DataSet advance = host.Load("Advance");
+            advance.Tables["DetObjQualifierSets"].Rows[0][1] = "Standard [C'5*1]";
+            advance.WriteXml(System.IO.Path.Combine(host.Data, "Advance.xml"), XmlWriteMode.WriteSchema);
+            host.Run(h =>
+            {
+                h.Select("Advance");
+                Choose(h, "cbDetObjQualifierSet", "Standard [C'5*1]");
+                Assert.Equal("1|3", h.Column(0));
+                TextBox text = h.Get<TextBox>("textBoxFilter");
+                text.Text = "*rlin";
+                h.Raise(text, "OnKeyUp", new KeyEventArgs(Keys.Enter));
+                Assert.Equal("3", h.Column(0));
+                text.Text = "p'[u*n";
+                h.Click("btnApplyFilter");
+                Assert.Equal("", h.Column(0));
             });
         }
 

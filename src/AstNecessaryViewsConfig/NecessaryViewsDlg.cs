@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace Autodesk.RenreDex.AstNecessaryViewsConfig
@@ -80,9 +81,11 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
                 string[] strFields = { "AlphaCode", "GroupKey", "BeamTypeName", "TypeName", "AmbiguousName",
                     "MinLength", "MaxLength", "WebSide", "IncFrom", "IncTo", "UsageChoice", "AssSteps" };
                 List<string> aTextFilterList = new List<string>() { };
+                // Hochkomma verdoppeln, Klammern und innere Platzhalter maskieren; * und % am Rand bleiben Platzhalter
+                string strText = Regex.Replace(textBoxFilter.Text.Replace("'", "''"), @"[\[\]]|(?<=[^*%].*)[*%](?=.*[^*%])", "[$0]");
                 foreach (var item in strFields)
                 {
-                    string strFilter = item + " Like '" + textBoxFilter.Text + "'";
+                    string strFilter = item + " Like '" + strText + "'";
                     aTextFilterList.Add(strFilter);
                 }
                 string strSearch = String.Join(" OR ", aTextFilterList);
@@ -105,7 +108,7 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
         {
             if (strText != AST_BASE_TEXT.strTEXT_ALL)
             {
-                String strFilter = String.Format("{0}='{1}'", strFieldName, strText);
+                String strFilter = String.Format("{0}='{1}'", strFieldName, strText.Replace("'", "''"));
                 AddItemToStringFilterList(strFilter, aList);
             }
         }
