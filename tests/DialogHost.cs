@@ -87,6 +87,26 @@ namespace AstNecessaryViewsConfig.Tests
             return output.ToString();
         }
 
+        // Runs a step that shows a message box, closes the box and returns its caption
+        public string Answer(Action step)
+        {
+            string caption = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Dlg && f.Visible);
+                if (box == null)
+                    return;
+                timer.Stop();
+                caption = box.Text;
+                box.Close();
+            };
+            timer.Start();
+            step();
+            timer.Dispose();
+            return caption;
+        }
+
         public T Get<T>(string name) => (T)typeof(NecessaryViewsDlg).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Dlg);
         public TreeView Tree => Get<TreeView>("treeView1");
         public DataGridView Grid => Get<DataGridView>("dataGridView1");

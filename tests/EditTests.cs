@@ -129,6 +129,26 @@ namespace AstNecessaryViewsConfig.Tests
         }
 
         [Fact]
+        public void AFailedSaveIsReportedAndTheDialogKeepsTheChanges()
+        {
+            DialogHost host = new DialogHost();
+            string user = System.IO.Path.Combine(host.Data, "User.xml");
+            host.Run(h =>
+            {
+                h.Select("User");
+                h.Tool("newStripButton");
+                System.IO.File.Move(user, user + ".bak");
+                Assert.Equal(h.Dlg.Text, h.Answer(() => h.Click("btnApply")));
+                Assert.True(h.Get<Button>("btnApply").Enabled);
+                Assert.Equal(h.Dlg.Text, h.Answer(() => h.Click("btnOK")));
+                Assert.Equal(DialogResult.None, h.Dlg.DialogResult);
+                System.IO.File.Move(user + ".bak", user);
+                h.Click("btnOK");
+            });
+            Assert.Equal("1:1 2:2 3:2", host.Entries("User"));
+        }
+
+        [Fact]
         public void WithDscAdvanceAndAnAddInSaveToTheirOwnDatabases()
         {
             DialogHost host = new DialogHost("DSC");

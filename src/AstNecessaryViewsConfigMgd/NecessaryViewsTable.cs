@@ -95,7 +95,10 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
                 SaveToDb();
                 this.btnApply.Enabled = false;
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void btnOK_Click(object sender, EventArgs e)
@@ -108,7 +111,13 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
                 }
                 SaveUserSettings();
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                // Nicht gespeichert: der Dialog bleibt offen
+                MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.DialogResult = DialogResult.None;
+                return;
+            }
 
             this.Close();
         }
