@@ -1,5 +1,7 @@
 using System.Data;
+using System.Reflection;
 using System.Windows.Forms;
+using Autodesk.RenreDex.AstNecessaryViewsConfig;
 using Xunit;
 
 namespace AstNecessaryViewsConfig.Tests
@@ -148,12 +150,23 @@ namespace AstNecessaryViewsConfig.Tests
             Assert.Equal("1:1 2:2 3:2", host.Entries("User"));
         }
 
-        [Fact]
-        public void WithDscAdvanceAndAnAddInSaveToTheirOwnDatabases()
+        [Theory]
+        [InlineData("DSC", false)]
+        [InlineData("USR", true)]
+        public void WithEditAllAdvanceAndAnAddInSaveToTheirOwnDatabases(string ownerKey, bool readBeforeEditAll)
         {
-            DialogHost host = new DialogHost("DSC");
+            DialogHost host = new DialogHost(ownerKey);
             host.Run(h =>
             {
+                if (readBeforeEditAll)
+                {
+                    h.Select("Advance");
+                    h.Select("USA");
+                    // Edit-all switched on as the constructor does it for DSC
+                    typeof(NecessaryViewsDlg).GetField("m_bAdvanceEdit", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(h.Dlg, true);
+                    object provider = h.Get<object>("m_dataProvider");
+                    provider.GetType().GetMethod("SetEditAll").Invoke(provider, new object[] { true });
+                }
                 h.Select("Advance");
                 SelectRow(h, 2);
                 h.Tool("deleteStripButton");

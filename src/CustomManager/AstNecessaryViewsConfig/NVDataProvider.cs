@@ -48,7 +48,7 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
                     case eDatabase.ADVANCE:
                         if (m_editAll)
                         {
-                            if (!m_data.ContainsKey("Advance"))
+                            if (!m_data.ContainsKey("Advance") || m_data["Advance"].Repo == null)
                             {
                                 var c = new DataContainer();
                                 c.Repo = RepositoryFactory.GetRepository<NecessaryViewsConfiguration>(eDatabase.ADVANCE, -1);
@@ -82,7 +82,7 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
 
                         if (m_editAll)
                         {
-                            if (!m_data.ContainsKey(dbName))
+                            if (!m_data.ContainsKey(dbName) || m_data[dbName].Repo == null)
                             {
                                 var c = new DataContainer();
                                 var dic = new Dictionary<string, string>();
