@@ -1,7 +1,9 @@
 using System.Data;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using DSCODBCCOMLib;
 using Xunit;
 
 namespace AstNecessaryViewsConfig.Tests
@@ -67,6 +69,10 @@ namespace AstNecessaryViewsConfig.Tests
                 Assert.True(h.Get<ToolStrip>("toolStrip1").Enabled);
                 h.Select("Germany");
                 Assert.Equal("Germany sets|Germany sets", h.Column(5));
+                // The host's add-in array fails: USA shows no entries rather than Germany's
+                ((System.Collections.IList)typeof(CAddInArray).GetField("m_addIns", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(h.Get<CAddInArray>("AddInArr"))).Clear();
+                h.Select("USA");
+                Assert.Equal("", h.Column(0));
             });
         }
 

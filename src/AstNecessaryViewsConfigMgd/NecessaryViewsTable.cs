@@ -253,7 +253,11 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
                     m_dataProvider.SetDataSource(eDatabase.ADDIN_DETAILS, AddInArr[treeNode.Index - 2]);
                 }
             }
-            catch (Exception) { }
+            catch (Exception)
+            {
+                // Keine Einträge statt derer der zuvor gewählten Quelle
+                m_dataProvider.ClearDataSource();
+            }
         }
 
         private void FillTreeView()

@@ -123,6 +123,16 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
             }
         }
 
+        // ── no data source ──
+        public void ClearDataSource()
+        {
+            m_currentData = new DataContainer
+            {
+                Entries = new List<NecessaryViewsConfiguration>(),
+                EntriesToAdd = new List<NecessaryViewsConfiguration>()
+            };
+        }
+
         // ── CRUD ──
         public void AddNecessaryView(NecessaryViewsConfiguration view)
         {
