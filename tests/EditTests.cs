@@ -84,9 +84,12 @@ namespace AstNecessaryViewsConfig.Tests
                 SelectRow(h, 0);
                 h.Tool("downStripButton");
                 Assert.Equal(1, h.Grid.CurrentRow.Index);
+                // Down that fails on the last row still lets later edits count
+                typeof(NecessaryViewsDlg).GetMethod("downStripButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(h.Dlg, new object[] { null, System.EventArgs.Empty });
+                Choose(h, 1, 1, "Side view");
                 h.Click("btnOK");
             });
-            Assert.Equal("1:1 2:2", host.Entries("User"));
+            Assert.Equal("1:1 2:3", host.Entries("User"));
         }
 
         [Fact]

@@ -545,6 +545,10 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
                 setChanged();
             }
             catch (Exception) { }
+            finally
+            {
+                m_bMovingRows = false;
+            }
         }
 
 
@@ -593,6 +597,10 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
                 setChanged();
             }
             catch (Exception) { }
+            finally
+            {
+                m_bMovingRows = false;
+            }
         }
 
         private void SaveUserSettings()
