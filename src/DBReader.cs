@@ -7,7 +7,7 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
 {
     static class DBReader
     {
-        static private ASRepository.eDatabase db = ASRepository.eDatabase.kCurrent;
+        static private ASRepository.eDatabase db = ASRepository.eDatabase.ASTOR_DETAILS;
         static public ASRepository.eDatabase UseDb
         {
             set
@@ -127,11 +127,11 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
             m_dicDetObjQualifierSet = new Dictionary<int, string>();
 
             DataTable tb;
-            if (db == ASRepository.eDatabase.kAddin)
+            if (db == ASRepository.eDatabase.ADDIN_DETAILS)
             {
                 tb = AstorCurrentAddIn.Instance.getDetObjQualifierSetTable();
             }
-            else if(db == ASRepository.eDatabase.kDetail)
+            else if(db == ASRepository.eDatabase.ASTOR_USER_DETAILS)
             {
                 tb = AstorDetailsCurrent.Instance.getDetObjQualifierSetTable();
             }

@@ -31,11 +31,11 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
             {
                 switch (source)
                 {
-                    case eDatabase.USER:
+                    case eDatabase.ASTOR_USER_DETAILS:
                         if (!m_data.ContainsKey("User"))
                         {
                             var c = new DataContainer();
-                            c.Repo = RepositoryFactory.GetRepository<NecessaryViewsConfiguration>(eDatabase.USER, -1);
+                            c.Repo = RepositoryFactory.GetRepository<NecessaryViewsConfiguration>(eDatabase.ASTOR_USER_DETAILS, -1);
                             c.Entries = c.Repo
                                 .Select(new SelectAll<NecessaryViewsConfiguration>())
                                 .OrderBy(x => x.Key).ToList();
@@ -45,13 +45,13 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
                         m_currentData = m_data["User"];
                         break;
 
-                    case eDatabase.ADVANCE:
+                    case eDatabase.ASTOR_DETAILS:
                         if (m_editAll)
                         {
                             if (!m_data.ContainsKey("Advance") || m_data["Advance"].Repo == null)
                             {
                                 var c = new DataContainer();
-                                c.Repo = RepositoryFactory.GetRepository<NecessaryViewsConfiguration>(eDatabase.ADVANCE, -1);
+                                c.Repo = RepositoryFactory.GetRepository<NecessaryViewsConfiguration>(eDatabase.ASTOR_DETAILS, -1);
                                 c.Entries = c.Repo
                                     .Select(new SelectAll<NecessaryViewsConfiguration>())
                                     .OrderBy(x => x.Key).ToList();
@@ -63,7 +63,7 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
                         {
                             if (!m_data.ContainsKey("Advance"))
                             {
-                                using var repo = RepositoryFactory.GetRepository<NecessaryViewsConfiguration>(eDatabase.ADVANCE, -1);
+                                using var repo = RepositoryFactory.GetRepository<NecessaryViewsConfiguration>(eDatabase.ASTOR_DETAILS, -1);
                                 var c = new DataContainer();
                                 c.Repo = null;
                                 c.Entries = repo.Select(new SelectAll<NecessaryViewsConfiguration>())
@@ -75,7 +75,7 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
                         m_currentData = m_data["Advance"];
                         break;
 
-                    case eDatabase.DSTV_CFG:
+                    case eDatabase.ADDIN_DETAILS:
                         DatabaseFactory.CreateDatabase();
                         addin!.registerDatabase();
                         string dbName = addin.GetName();
@@ -87,7 +87,7 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
                                 var c = new DataContainer();
                                 var dic = new Dictionary<string, string>();
                                 dic[RepositoryContextParameters.AS_CONTEXT_PROJECT_IDX] = dbName;
-                                dic[RepositoryContextParameters.AS_CONTEXT_DB] = eDatabase.DSTV_CFG.ToString();
+                                dic[RepositoryContextParameters.AS_CONTEXT_DB] = eDatabase.ADDIN_DETAILS.ToString();
 
                                 c.Repo = RepositoryFactory.GetRepository<NecessaryViewsConfiguration>(dic);
                                 c.Entries = c.Repo
@@ -101,7 +101,7 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
                         {
                             if (!m_data.ContainsKey(dbName))
                             {
-                                using var repo = RepositoryFactory.GetRepository<NecessaryViewsConfiguration>(eDatabase.DSTV_CFG, -1);
+                                using var repo = RepositoryFactory.GetRepository<NecessaryViewsConfiguration>(eDatabase.ADDIN_DETAILS, -1);
                                 var c = new DataContainer();
                                 c.Repo = null;
                                 c.Entries = repo.Select(new SelectAll<NecessaryViewsConfiguration>()).OrderBy(x => x.Key).ToList();

@@ -8,18 +8,11 @@ using HostLibraryStubs;
 
 namespace ASRepository
 {
-    // Each database has three names in the callers: the tree's, NVDataProvider's and DBReader's.
     public enum eDatabase
     {
-        ADVANCE = 0,
-        ASTOR_DETAILS = ADVANCE,
-        kCurrent = ADVANCE,
-        USER = 1,
-        ASTOR_USER_DETAILS = USER,
-        kDetail = USER,
-        DSTV_CFG = 2,
-        ADDIN_DETAILS = DSTV_CFG,
-        kAddin = DSTV_CFG
+        ASTOR_DETAILS,
+        ASTOR_USER_DETAILS,
+        ADDIN_DETAILS
     }
 
     public static class RepositoryContextParameters
@@ -68,9 +61,9 @@ namespace ASRepository
         {
             switch (db)
             {
-                case eDatabase.ADVANCE:
+                case eDatabase.ASTOR_DETAILS:
                     return new Repository<T>("Advance");
-                case eDatabase.USER:
+                case eDatabase.ASTOR_USER_DETAILS:
                     return new Repository<T>("User");
                 default:
                     return new Repository<T>(DatabaseFactory.RegisteredAddIn ?? throw new InvalidOperationException("no add-in database registered"));
@@ -80,7 +73,7 @@ namespace ASRepository
         public static IRepository<T> GetRepository<T>(Dictionary<string, string> context)
         {
             eDatabase db = (eDatabase)Enum.Parse(typeof(eDatabase), context[RepositoryContextParameters.AS_CONTEXT_DB]);
-            if (db == eDatabase.DSTV_CFG)
+            if (db == eDatabase.ADDIN_DETAILS)
             {
                 return new Repository<T>(context[RepositoryContextParameters.AS_CONTEXT_PROJECT_IDX]);
             }

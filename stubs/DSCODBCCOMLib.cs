@@ -59,7 +59,7 @@ namespace DSCODBCCOMLib
         // A blank flag: the host hands out the handle of the add-in's icon
         public long GetAddInFlagIcon() { return new Bitmap(16, 16).GetHicon().ToInt64(); }
 
-        // The add-in's database becomes the one that DSTV_CFG and AstorCurrentAddIn open
+        // The add-in's database becomes the one that ADDIN_DETAILS and AstorCurrentAddIn open
         public void registerDatabase() { ASRepository.DatabaseFactory.RegisteredAddIn = m_strName; }
     }
 
