@@ -171,7 +171,7 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
         public bool getEditAll() { return m_editAll; }
 
         // ── save ──
-        public void SaveToTb()
+        public void SaveToDb()
         {
             foreach (var container in m_data)
             {

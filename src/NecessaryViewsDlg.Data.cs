@@ -21,7 +21,7 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
 
         private void SaveToDb()
         {
-            m_dataProvider.SaveToTb();
+            m_dataProvider.SaveToDb();
         }
 
         private void SwapEntries(NecessaryViewsConfiguration firstConfig,

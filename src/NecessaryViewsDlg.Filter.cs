@@ -16,7 +16,7 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
         {
             InitCBViewType();
             InitCBBeamType();
-            IniCBDetObjQualifierSet();
+            InitCBDetObjQualifierSet();
             textBoxFilter.Text = "";
             UpdateDataGridView();
         }
@@ -42,7 +42,7 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
             cbBeamType.SelectedIndex = 0;
         }
 
-        void IniCBDetObjQualifierSet()
+        void InitCBDetObjQualifierSet()
         {
             cbDetObjQualifierSet.Items.Clear();
             cbDetObjQualifierSet.Items.Add(AST_BASE_TEXT.strTEXT_ALL);

@@ -160,35 +160,35 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
 
             DBReader.UseDb = (eDatabase)treeNode.Tag;
 
-            DataGridViewComboBoxColumn combo = (DataGridViewComboBoxColumn)this.dataGridView1.Columns[1];
-            combo.Items.Clear();
+            DataGridViewComboBoxColumn comboViewType = (DataGridViewComboBoxColumn)this.dataGridView1.Columns[1];
+            comboViewType.Items.Clear();
             foreach (var v in DBReader.ViewTypes)
             {
-                combo.Items.Add(v.Value);
+                comboViewType.Items.Add(v.Value);
             }
-            DataGridViewComboBoxColumn combo2 = (DataGridViewComboBoxColumn)this.dataGridView1.Columns[3];
-            combo2.Items.Clear();
+            DataGridViewComboBoxColumn comboBeamType = (DataGridViewComboBoxColumn)this.dataGridView1.Columns[3];
+            comboBeamType.Items.Clear();
             foreach (var v in DBReader.BeamTypes)
             {
-                combo2.Items.Add(v.Value);
+                comboBeamType.Items.Add(v.Value);
             }
-            DataGridViewComboBoxColumn combo3 = (DataGridViewComboBoxColumn)this.dataGridView1.Columns[5];
-            combo3.Items.Clear();
+            DataGridViewComboBoxColumn comboDetObjQualifierSet = (DataGridViewComboBoxColumn)this.dataGridView1.Columns[5];
+            comboDetObjQualifierSet.Items.Clear();
             foreach (var v in DBReader.DetObjQualifierSet)
             {
-                combo3.Items.Add(v.Value);
+                comboDetObjQualifierSet.Items.Add(v.Value);
             }
-            DataGridViewComboBoxColumn combo4 = (DataGridViewComboBoxColumn)this.dataGridView1.Columns[6];
-            combo4.Items.Clear();
+            DataGridViewComboBoxColumn comboRule = (DataGridViewComboBoxColumn)this.dataGridView1.Columns[6];
+            comboRule.Items.Clear();
             foreach (var v in DBReader.ViewRules)
             {
-                combo4.Items.Add(v.Value);
+                comboRule.Items.Add(v.Value);
             }
-            DataGridViewComboBoxColumn combo5 = (DataGridViewComboBoxColumn)this.dataGridView1.Columns[7];
-            combo5.Items.Clear();
+            DataGridViewComboBoxColumn comboOwnerText = (DataGridViewComboBoxColumn)this.dataGridView1.Columns[7];
+            comboOwnerText.Items.Clear();
             foreach (var v in DBReader.OwnerText)
             {
-                combo5.Items.Add(v.Value);
+                comboOwnerText.Items.Add(v.Value);
             }
 
             foreach (NecessaryViewsConfiguration nvConfig in m_dataProvider.NVData)
@@ -354,17 +354,13 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
 
             foreach (TreeNode node in selectedNode.Nodes)
             {
-                ListViewItem itemCave = null;
-                itemCave = new ListViewItem(node.Text, node.ImageIndex);
-                if (itemCave != null)
+                ListViewItem listViewItem = new ListViewItem(node.Text, node.ImageIndex);
+                listViewItem.Tag = node;
+                if (1 != (selectedNode.Nodes.IndexOf(node)+1) % 2)
                 {
-                    itemCave.Tag = node;
-                    if (1 != (selectedNode.Nodes.IndexOf(node)+1) % 2)
-                    {
-                        itemCave.BackColor = Color.Beige;
-                    }
-                    listView1.Items.Add(itemCave);
+                    listViewItem.BackColor = Color.Beige;
                 }
+                listView1.Items.Add(listViewItem);
             }
          
             listView1.EndUpdate();
@@ -505,10 +501,10 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
 
                 m_bMovingRows = true;
                 int nCurIndex = dataGridView1.CurrentRow.Index;
-                int nNextIndex = dataGridView1.CurrentRow.Index - 1;
+                int nPrevIndex = dataGridView1.CurrentRow.Index - 1;
 
                 int curConfigKey = (int)dataGridView1.CurrentRow.Cells[0].Value;
-                int prevConfigKey = (int)dataGridView1.Rows[nNextIndex].Cells[0].Value;
+                int prevConfigKey = (int)dataGridView1.Rows[nPrevIndex].Cells[0].Value;
 
                 NecessaryViewsConfiguration curNecessaryView =
                     m_dataProvider.NVData.FirstOrDefault(x => x.Key == curConfigKey);
@@ -526,20 +522,20 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
                 for( int i=1; i < 8; i++)
                 {
                     object objTemp = this.dataGridView1.Rows[nCurIndex].Cells[i].Value;
-                    this.dataGridView1.Rows[nCurIndex].Cells[i].Value = this.dataGridView1.Rows[nNextIndex].Cells[i].Value;
-                    this.dataGridView1.Rows[nNextIndex].Cells[i].Value = objTemp;
+                    this.dataGridView1.Rows[nCurIndex].Cells[i].Value = this.dataGridView1.Rows[nPrevIndex].Cells[i].Value;
+                    this.dataGridView1.Rows[nPrevIndex].Cells[i].Value = objTemp;
                 }
 
                 FillGridView(treeView1.SelectedNode);
                 dataGridView1.ResumeLayout();
 
                 dataGridView1.ClearSelection();
-                dataGridView1.Rows[nNextIndex].Selected = true;
-                if (0 == nNextIndex)
+                dataGridView1.Rows[nPrevIndex].Selected = true;
+                if (0 == nPrevIndex)
                 {
-                    dataGridView1.CurrentCell = dataGridView1.Rows[nNextIndex].Cells[2];
+                    dataGridView1.CurrentCell = dataGridView1.Rows[nPrevIndex].Cells[2];
                 }
-                dataGridView1.CurrentCell = dataGridView1.Rows[nNextIndex].Cells[1];
+                dataGridView1.CurrentCell = dataGridView1.Rows[nPrevIndex].Cells[1];
                 enableToolStripBtns();
                 m_bMovingRows = false;
                 setChanged();
