@@ -91,7 +91,7 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
             m_dicViewTypes = new Dictionary<int, string>();
 
             var aTable = AstorDetailsBase.Instance.getDetViewSystemSourcesTable();
-            String strEvalExpression = "[UsedForNecessaryViews] = 1"; ;
+            String strEvalExpression = "[UsedForNecessaryViews] = 1";
 
             foreach (DataRow item in 
             aTable.Select(strEvalExpression))
@@ -180,8 +180,7 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
         {
             get
             {
-                var str = AstorSettings.Instance.GetDefaultString("ODBC_OwnerKey");
-                return str;
+                return AstorSettings.Instance.GetDefaultString("ODBC_OwnerKey");
             }
         }
     }

@@ -9,10 +9,8 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
 {
     internal class NVDataProvider : IDisposable
     {
-        // ── data access ──
         public IEnumerable<NecessaryViewsConfiguration> NVData => m_currentData.Entries;
 
-        // ── ctor ──
         public NVDataProvider()
         {
             m_editAll = false;
@@ -24,7 +22,6 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
             };
         }
 
-        // ── database switching ──
         public void SetDataSource(eDatabase source, IAddIn? addin = null)
         {
             try
@@ -123,7 +120,6 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
             }
         }
 
-        // ── no data source ──
         public void ClearDataSource()
         {
             m_currentData = new DataContainer
@@ -133,7 +129,6 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
             };
         }
 
-        // ── CRUD ──
         public void AddNecessaryView(NecessaryViewsConfiguration view)
         {
             if (m_currentData.Entries.Count > 0)
@@ -166,11 +161,9 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
                 m_currentData.EntriesToAdd.Remove(entity);
         }
 
-        // ── edit-all flag ──
         public void SetEditAll(bool editAll) { m_editAll = editAll; }
         public bool getEditAll() { return m_editAll; }
 
-        // ── save ──
         public void SaveToDb()
         {
             foreach (var container in m_data)
@@ -196,7 +189,6 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
             }
         }
 
-        // ── fields ──
         bool m_editAll;
         Dictionary<string, DataContainer> m_data;
         DataContainer m_currentData;
