@@ -15,11 +15,7 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
         {
             m_editAll = false;
             m_data = new Dictionary<string, DataContainer>();
-            m_currentData = new DataContainer
-            {
-                Entries = new List<NecessaryViewsConfiguration>(),
-                EntriesToAdd = new List<NecessaryViewsConfiguration>()
-            };
+            ClearDataSource();
         }
 
         public void SetDataSource(eDatabase source, IAddIn? addin = null)
@@ -112,11 +108,7 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
             }
             catch (Exception)
             {
-                m_currentData = new DataContainer
-                {
-                    Entries = new List<NecessaryViewsConfiguration>(),
-                    EntriesToAdd = new List<NecessaryViewsConfiguration>()
-                };
+                ClearDataSource();
             }
         }
 
