@@ -537,7 +537,6 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
                 }
                 dataGridView1.CurrentCell = dataGridView1.Rows[nPrevIndex].Cells[1];
                 enableToolStripBtns();
-                m_bMovingRows = false;
                 setChanged();
             }
             catch (Exception) { }
@@ -589,7 +588,6 @@ namespace Autodesk.RenreDex.AstNecessaryViewsConfig
                 dataGridView1.Rows[nNextIndex].Selected = true;
                 dataGridView1.CurrentCell = dataGridView1.Rows[nNextIndex].Cells[1];
                 enableToolStripBtns();
-                m_bMovingRows = false;
                 setChanged();
             }
             catch (Exception) { }
