@@ -18,7 +18,7 @@ namespace AstNecessaryViewsConfig.Tests
             foreach (DataTable table in texts.Tables)
                 foreach (DataRow row in table.Rows)
                     row[1] = "#" + row[1];
-            texts.WriteXml(System.IO.Path.Combine(host.Data, "Texts.xml"), XmlWriteMode.WriteSchema);
+            host.Save(texts, "Texts");
             host.Run(h =>
             {
                 Assert.Equal("#Necessary views", h.Dlg.Text);

@@ -38,7 +38,7 @@ namespace AstNecessaryViewsConfig.Tests
         {
             DataSet ds = Load("Settings");
             ds.Tables[0].Rows.Find(name)[1] = value;
-            ds.WriteXml(Path.Combine(Data, "Settings.xml"), XmlWriteMode.WriteSchema);
+            Save(ds, "Settings");
         }
 
         public DataSet Load(string database)
@@ -47,6 +47,8 @@ namespace AstNecessaryViewsConfig.Tests
             ds.ReadXml(Path.Combine(Data, database + ".xml"), XmlReadMode.ReadSchema);
             return ds;
         }
+
+        public void Save(DataSet ds, string database) => ds.WriteXml(Path.Combine(Data, database + ".xml"), XmlWriteMode.WriteSchema);
 
         // The keys and view types of a database's entries, as "key:viewType" in file order
         public string Entries(string database) => string.Join(" ", Load(database).Tables["NecessaryViewsConfiguration"].Rows

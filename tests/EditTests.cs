@@ -189,7 +189,7 @@ namespace AstNecessaryViewsConfig.Tests
             DialogHost host = new DialogHost();
             DataSet user = host.Load("User");
             user.Tables["NecessaryViewsConfiguration"].Clear();
-            user.WriteXml(System.IO.Path.Combine(host.Data, "User.xml"), XmlWriteMode.WriteSchema);
+            host.Save(user, "User");
             host.Run(h =>
             {
                 h.Select("User");

@@ -29,7 +29,7 @@ namespace AstNecessaryViewsConfig.Tests
             DialogHost host = new DialogHost();
             DataSet advance = host.Load("Advance");
             advance.Tables["DetObjQualifierSets"].Rows[0][1] = "Standard [C'5*1]";
-            advance.WriteXml(System.IO.Path.Combine(host.Data, "Advance.xml"), XmlWriteMode.WriteSchema);
+            host.Save(advance, "Advance");
             host.Run(h =>
             {
                 h.Select("Advance");
